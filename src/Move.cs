@@ -50,9 +50,8 @@ public class Move : MonoBehaviour
         RaycastHit2D groundInfo = Physics2D.Raycast(groundDetection.position, Vector2.down, distance);
         RaycastHit2D wallInfo = Physics2D.Raycast(wallDetection.position, Vector2.right, wallDistance, wall);
 
-        // Both rays start from wallDetection and point right in world space regardless of facing;
-        // otterDetection is never read.
-        RaycastHit2D otterInfo = Physics2D.Raycast(wallDetection.position, Vector2.right, otterDistance, otter);
+        // Both rays point right in world space regardless of facing.
+        RaycastHit2D otterInfo = Physics2D.Raycast(otterDetection.position, Vector2.right, otterDistance, otter);
 
         // Turning happens when the ground ray misses, or a wall or otter is hit; the check runs
         // every frame, so an unchanged hit flips the facing back and forth each frame.
