@@ -48,13 +48,11 @@ public class Move : MonoBehaviour
         }
 
         RaycastHit2D groundInfo = Physics2D.Raycast(groundDetection.position, Vector2.down, distance);
-        RaycastHit2D wallInfo = Physics2D.Raycast(wallDetection.position, Vector2.right, wallDistance, wall);
+        RaycastHit2D wallInfo = Physics2D.Raycast(wallDetection.position, -transform.right, wallDistance, wall);
 
-        // Both rays point right in world space regardless of facing.
-        RaycastHit2D otterInfo = Physics2D.Raycast(otterDetection.position, Vector2.right, otterDistance, otter);
+        RaycastHit2D otterInfo = Physics2D.Raycast(otterDetection.position, -transform.right, otterDistance, otter);
 
-        // Turning happens when the ground ray misses, or a wall or otter is hit; the check runs
-        // every frame, so an unchanged hit flips the facing back and forth each frame.
+        // Turning happens when the ground ray misses, or a wall or otter is hit ahead.
         if (!groundInfo.collider || wallInfo.collider || otterInfo.collider)
         {
             if (_movingRight)

@@ -61,6 +61,7 @@ public class Transform : Component
         get => parent ? parent.position + parent.Turn(localPosition) : localPosition;
         set => localPosition = parent ? parent.Turn(value - parent.position) : value;
     }
+    public Vector3 right => Turn(Vector2.right);
     public void Translate(Vector3 translation) => position += Turn(translation);
 }
 public class Collider2D : Component { public Vector3 size; }
