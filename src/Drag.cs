@@ -21,7 +21,7 @@ public class Drag : MonoBehaviour
         }
         if (selectedObject)
         {
-            selectedObject.transform.position = worldPosition + (Vector3)offset;
+            selectedObject.transform.position = worldPosition + offset;
         }
         // Releasing the key ends the drag; until then the object follows the cursor even when
         // nothing lies under it.
